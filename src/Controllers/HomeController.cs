@@ -1,0 +1,141 @@
+using System;
+using System.Web;
+using System.Web.Mvc;
+using TestWeb.Models;
+using TestWeb.TempData;
+using Telerik.Web.Mvc;
+
+
+namespace TestWeb.Controllers
+{
+    /// <summary>
+    /// Every action reads and writes the shared CompanyTempData instance, so changes are seen by
+    /// all users until the application restarts.
+    /// </summary>
+    public class HomeController : Controller
+    {
+        /// <summary>
+        /// Full-page render; the Company* actions return the same list to ajax grid requests.
+        /// </summary>
+        public ActionResult Index()
+        {
+            return View(CompanyTempData.getInstance().GetCompanyList());
+        }
+
+        /// <summary>
+        /// GridAction serializes the returned GridModel into the grid's JSON data; only POST is
+        /// accepted.
+        /// </summary>
+        [GridAction]
+        [AcceptVerbs(HttpVerbs.Post)]
+        public ActionResult CompanyIndex()
+        {
+            return View(new GridModel(CompanyTempData.getInstance().GetCompanyList()));
+            
+        }
+
+        [GridAction]
+        [AcceptVerbs(HttpVerbs.Post)]
+        public ActionResult CompanyCreate(Company company)
+        {
+            // Each change returns the whole list so the grid redraws from current data.
+            CompanyTempData.getInstance().AddCompany(company);
+            return View(new GridModel(CompanyTempData.getInstance().GetCompanyList()));
+        }
+
+
+        [GridAction]
+        [AcceptVerbs(HttpVerbs.Post)]
+        public ActionResult CompanyEdit(Company company)
+        {
+            CompanyTempData.getInstance().UpdateCompany(company);
+            return View(new GridModel(CompanyTempData.getInstance().GetCompanyList()));
+        }
+
+
+
+        [GridAction]
+        [AcceptVerbs(HttpVerbs.Post)]
+        public ActionResult CompanyDelete(Guid id)
+        {
+            // Throws when the id matches no company or several; see DeleteCompany.
+            CompanyTempData.getInstance().DeleteCompany(id);
+            return View(new GridModel(CompanyTempData.getInstance().GetCompanyList()));
+        }
+
+
+        //------------------Contact
+        [GridAction]
+        [AcceptVerbs(HttpVerbs.Post)]
+        public ActionResult ContactIndex()
+        {
+            // The contact and address grids always use GetCompany(), the seeded first company,
+            // whatever company row is selected.
+            return View(new GridModel(CompanyTempData.getInstance().GetCompany().ContactCollection));
+
+        }
+
+        [GridAction]        
+        [AcceptVerbs(HttpVerbs.Post)]
+        public ActionResult ContactCreate(Contact contact)
+        {
+            return View(new GridModel(CompanyTempData.getInstance().GetCompany().ContactCollection));
+        }
+
+
+        [GridAction]
+        [AcceptVerbs(HttpVerbs.Post)]
+        public ActionResult ContactEdit(Contact contact)
+        {
+            return View(new GridModel(CompanyTempData.getInstance().GetCompany().ContactCollection));
+        }
+
+
+
+        [GridAction]
+        [AcceptVerbs(HttpVerbs.Post)]
+        public ActionResult ContactDelete(Guid id)
+        {
+            return View(new GridModel(CompanyTempData.getInstance().GetCompany().ContactCollection));
+        }
+
+        //----------------Address
+        [GridAction]
+        [AcceptVerbs(HttpVerbs.Post)]
+        public ActionResult AddressIndex()
+        {
+            return View(new GridModel(CompanyTempData.getInstance().GetCompany().AddressCollection));
+
+        }
+
+        [GridAction]        
+        [AcceptVerbs(HttpVerbs.Post)]
+        public ActionResult AddressCreate(Contact contact)
+        {
+            return View(new GridModel(CompanyTempData.getInstance().GetCompany().AddressCollection));
+        }
+
+
+        [GridAction]
+        [AcceptVerbs(HttpVerbs.Post)]
+        public ActionResult AddressEdit(Contact contact)
+        {
+            return View(new GridModel(CompanyTempData.getInstance().GetCompany().AddressCollection));
+        }
+
+
+
+        [GridAction]
+        [AcceptVerbs(HttpVerbs.Post)]
+        public ActionResult AddressDelete(Guid id)
+        {
+            return View(new GridModel(CompanyTempData.getInstance().GetCompany().AddressCollection));
+        }
+
+
+        public ActionResult About()
+        {
+            return View();
+        }
+    }
+}
