@@ -1,0 +1,1 @@
+<%@ Application Inherits="TestWeb.MvcApplication" Language="C#" %>
