@@ -67,5 +67,29 @@ namespace TestWeb.Tests
             Assert.DoesNotContain(company, Rows<Company>(controller.CompanyDelete(company.ID)));
             Assert.Throws<InvalidOperationException>(() => controller.CompanyDelete(company.ID));
         }
+
+        [Fact]
+        public void ContactCreateEditAndDeleteChangeTheContactList()
+        {
+            Contact contact = new Contact { ID = Guid.NewGuid(), Name = "Bo", Phone1 = "0123" };
+            Assert.Contains(contact, Rows<Contact>(controller.ContactCreate(contact)));
+            controller.ContactEdit(new Contact { ID = contact.ID, Name = "Al", Phone1 = "0456" });
+            Contact edited = Rows<Contact>(controller.ContactIndex()).Single(c => c.ID == contact.ID);
+            Assert.Equal("Al", edited.Name);
+            Assert.Equal("0456", edited.Phone1);
+            Assert.DoesNotContain(contact, Rows<Contact>(controller.ContactDelete(contact.ID)));
+        }
+
+        [Fact]
+        public void AddressCreateEditAndDeleteChangeTheAddressList()
+        {
+            Address address = new Address { ID = Guid.NewGuid(), AddressTitle = "Home", AddressContent = "1 Road" };
+            Assert.Contains(address, Rows<Address>(controller.AddressCreate(address)));
+            controller.AddressEdit(new Address { ID = address.ID, AddressTitle = "Work", AddressContent = "2 Road" });
+            Address edited = Rows<Address>(controller.AddressIndex()).Single(a => a.ID == address.ID);
+            Assert.Equal("Work", edited.AddressTitle);
+            Assert.Equal("2 Road", edited.AddressContent);
+            Assert.DoesNotContain(address, Rows<Address>(controller.AddressDelete(address.ID)));
+        }
     }
 }

@@ -79,6 +79,7 @@ namespace TestWeb.Controllers
         [AcceptVerbs(HttpVerbs.Post)]
         public ActionResult ContactCreate(Contact contact)
         {
+            CompanyTempData.getInstance().GetCompany().ContactCollection.Add(contact);
             return View(new GridModel(CompanyTempData.getInstance().GetCompany().ContactCollection));
         }
 
@@ -87,6 +88,14 @@ namespace TestWeb.Controllers
         [AcceptVerbs(HttpVerbs.Post)]
         public ActionResult ContactEdit(Contact contact)
         {
+            foreach (Contact con in CompanyTempData.getInstance().GetCompany().ContactCollection)
+            {
+                if (con.ID == contact.ID)
+                {
+                    con.Name = contact.Name;
+                    con.Phone1 = contact.Phone1;
+                }
+            }
             return View(new GridModel(CompanyTempData.getInstance().GetCompany().ContactCollection));
         }
 
@@ -96,6 +105,7 @@ namespace TestWeb.Controllers
         [AcceptVerbs(HttpVerbs.Post)]
         public ActionResult ContactDelete(Guid id)
         {
+            CompanyTempData.getInstance().GetCompany().ContactCollection.RemoveAll(o => o.ID == id);
             return View(new GridModel(CompanyTempData.getInstance().GetCompany().ContactCollection));
         }
 
@@ -110,16 +120,25 @@ namespace TestWeb.Controllers
 
         [GridAction]        
         [AcceptVerbs(HttpVerbs.Post)]
-        public ActionResult AddressCreate(Contact contact)
+        public ActionResult AddressCreate(Address address)
         {
+            CompanyTempData.getInstance().GetCompany().AddressCollection.Add(address);
             return View(new GridModel(CompanyTempData.getInstance().GetCompany().AddressCollection));
         }
 
 
         [GridAction]
         [AcceptVerbs(HttpVerbs.Post)]
-        public ActionResult AddressEdit(Contact contact)
+        public ActionResult AddressEdit(Address address)
         {
+            foreach (Address add in CompanyTempData.getInstance().GetCompany().AddressCollection)
+            {
+                if (add.ID == address.ID)
+                {
+                    add.AddressTitle = address.AddressTitle;
+                    add.AddressContent = address.AddressContent;
+                }
+            }
             return View(new GridModel(CompanyTempData.getInstance().GetCompany().AddressCollection));
         }
 
@@ -129,6 +148,7 @@ namespace TestWeb.Controllers
         [AcceptVerbs(HttpVerbs.Post)]
         public ActionResult AddressDelete(Guid id)
         {
+            CompanyTempData.getInstance().GetCompany().AddressCollection.RemoveAll(o => o.ID == id);
             return View(new GridModel(CompanyTempData.getInstance().GetCompany().AddressCollection));
         }
 

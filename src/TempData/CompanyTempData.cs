@@ -46,15 +46,15 @@ namespace TestWeb.TempData
             address.AddressContent = "1F., No. 1, Sample Rd., Example Dist., Sample City 100";
             
 
-            address2.ID = Guid.Empty;
+            address2.ID = Guid.NewGuid();
             address2.AddressTitle = "Shop Address";
             address2.AddressContent = "2F., No. 2, Example St., Sample Dist., Sample City 110";
            
 
-            contact.ID = Guid.Empty;
+            contact.ID = Guid.NewGuid();
             contact.Name = "Alex Sample";
             contact.Phone1 = "0800000000";            
-            contact2.ID = Guid.Empty;
+            contact2.ID = Guid.NewGuid();
             contact2.Name = "Jordan Example";
             contact2.Phone1 = "0200000000";
 
