@@ -31,16 +31,23 @@ namespace TestWeb.Tests
         [Fact]
         public void IndexListsTheSeededCompanies()
         {
-            var names = ((IEnumerable)((ViewResult)controller.Index()).Model).Cast<Company>().Select(c => c.Name);
-            Assert.Contains("HTC", names);
-            Assert.Contains("Apple", names);
+            var companies = ((IEnumerable)((ViewResult)controller.Index()).Model).Cast<Company>().ToArray();
+            Company htc = companies.Single(c => c.Name == "HTC");
+            Company apple = companies.Single(c => c.Name == "Apple");
+            Assert.Empty(htc.ContactCollection.Intersect(apple.ContactCollection));
+            Assert.Empty(htc.AddressCollection.Intersect(apple.AddressCollection));
         }
 
         [Fact]
-        public void CompanyCreateAddsTheCompany()
+        public void CompanyCreateAddsTheCompanyAndGivesOneWithoutIdItsOwn()
         {
             Company company = new Company { ID = Guid.NewGuid(), Name = "Added" };
             Assert.Contains(company, Rows<Company>(controller.CompanyCreate(company)));
+            Company first = new Company { Name = "No id" };
+            Company second = new Company { Name = "No id" };
+            controller.CompanyCreate(first);
+            controller.CompanyCreate(second);
+            Assert.Contains(second, Rows<Company>(controller.CompanyDelete(first.ID)));
         }
 
         [Fact]
@@ -78,6 +85,11 @@ namespace TestWeb.Tests
             Assert.Equal("Al", edited.Name);
             Assert.Equal("0456", edited.Phone1);
             Assert.DoesNotContain(contact, Rows<Contact>(controller.ContactDelete(contact.ID)));
+            Contact first = new Contact { Name = "No id" };
+            Contact second = new Contact { Name = "No id" };
+            controller.ContactCreate(first);
+            controller.ContactCreate(second);
+            Assert.Contains(second, Rows<Contact>(controller.ContactDelete(first.ID)));
         }
 
         [Fact]
@@ -90,6 +102,11 @@ namespace TestWeb.Tests
             Assert.Equal("Work", edited.AddressTitle);
             Assert.Equal("2 Road", edited.AddressContent);
             Assert.DoesNotContain(address, Rows<Address>(controller.AddressDelete(address.ID)));
+            Address first = new Address { AddressTitle = "No id" };
+            Address second = new Address { AddressTitle = "No id" };
+            controller.AddressCreate(first);
+            controller.AddressCreate(second);
+            Assert.Contains(second, Rows<Address>(controller.AddressDelete(first.ID)));
         }
     }
 }

@@ -38,6 +38,11 @@ namespace TestWeb.Controllers
         [AcceptVerbs(HttpVerbs.Post)]
         public ActionResult CompanyCreate(Company company)
         {
+            // A row posted without an ID gets one of its own, so that edit and delete reach it alone.
+            if (company.ID == Guid.Empty)
+            {
+                company.ID = Guid.NewGuid();
+            }
             // Each change returns the whole list so the grid redraws from current data.
             CompanyTempData.getInstance().AddCompany(company);
             return View(new GridModel(CompanyTempData.getInstance().GetCompanyList()));
@@ -79,6 +84,10 @@ namespace TestWeb.Controllers
         [AcceptVerbs(HttpVerbs.Post)]
         public ActionResult ContactCreate(Contact contact)
         {
+            if (contact.ID == Guid.Empty)
+            {
+                contact.ID = Guid.NewGuid();
+            }
             CompanyTempData.getInstance().GetCompany().ContactCollection.Add(contact);
             return View(new GridModel(CompanyTempData.getInstance().GetCompany().ContactCollection));
         }
@@ -122,6 +131,10 @@ namespace TestWeb.Controllers
         [AcceptVerbs(HttpVerbs.Post)]
         public ActionResult AddressCreate(Address address)
         {
+            if (address.ID == Guid.Empty)
+            {
+                address.ID = Guid.NewGuid();
+            }
             CompanyTempData.getInstance().GetCompany().AddressCollection.Add(address);
             return View(new GridModel(CompanyTempData.getInstance().GetCompany().AddressCollection));
         }

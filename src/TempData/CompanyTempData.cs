@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Web;
 using System.Linq.Expressions;
+using System.Threading;
 using TestWeb.Models;
 
 namespace TestWeb.TempData
@@ -30,16 +31,16 @@ namespace TestWeb.TempData
         {            
             company.ID = Guid.NewGuid();
             company.Name = "HTC";            
-            // The lists are held by reference, so the Adds through ContactCollection and
-            // AddressCollection below land in these fields.
+            // The lists are held by reference, so company's Adds through ContactCollection and
+            // AddressCollection below land in these fields; company2 gets lists of its own.
             company.AddressCollection = _address;
             company.ContactCollection = _contact;
             
 
             company2.ID = Guid.NewGuid();
             company2.Name = "Apple";
-            company2.AddressCollection = _address;
-            company2.ContactCollection = _contact;
+            company2.AddressCollection = new List<Address>();
+            company2.ContactCollection = new List<Contact>();
             
             address.ID = Guid.NewGuid();
             address.AddressTitle = "Recipient address";
@@ -73,7 +74,8 @@ namespace TestWeb.TempData
         {
             if (_singleturn == null)
             {
-                _singleturn = new CompanyTempData();
+                // Of two first requests at once, only one instance is kept.
+                Interlocked.CompareExchange(ref _singleturn, new CompanyTempData(), null);
             }
             return _singleturn;
         }
