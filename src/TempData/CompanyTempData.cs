@@ -14,7 +14,7 @@ namespace TestWeb.TempData
     /// </summary>
     public class CompanyTempData
     {
-         private static CompanyTempData _singleturn;
+         private static CompanyTempData _instance;
 
         Company company = new Company();
         Company company2 = new Company();
@@ -72,12 +72,12 @@ namespace TestWeb.TempData
 
         public static CompanyTempData getInstance()
         {
-            if (_singleturn == null)
+            if (_instance == null)
             {
                 // Of two first requests at once, only one instance is kept.
-                Interlocked.CompareExchange(ref _singleturn, new CompanyTempData(), null);
+                Interlocked.CompareExchange(ref _instance, new CompanyTempData(), null);
             }
-            return _singleturn;
+            return _instance;
         }
 
         /// <summary>
